@@ -141,9 +141,9 @@ public class GameTests
             Assert.True(score == 0 || Find("EndGameCanvas/" + Numbers[score - 1] + "Image") == null);
             Assert.True(Shown("EndGameCanvas/" + Numbers[score] + "Image"));
             Assert.True(Shown("EndGameCanvas/BestScore" + Numbers[best] + "Image"));
+            Assert.Equal(score == best, Shown("EndGameCanvas/BestScore" + Numbers[score] + "Image"));
             Assert.Equal(best, PlayerPrefs.GetInt("Highscore", 0));
         }
-        Assert.False(Shown("EndGameCanvas/BestScoreFiveImage"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: objects, components and the transform hierarchy.
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -101,12 +102,12 @@ namespace UnityEngine
         // Calls the method of that name, private or public, on every script of the object.
         public void SendMessage(string methodName)
         {
-            foreach (Component component in components.ToArray())
+            foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToArray())
             {
-                MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (component is MonoBehaviour && method != null)
+                MethodInfo method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (method != null)
                 {
-                    method.Invoke(component, null);
+                    method.Invoke(script, null);
                 }
             }
         }
