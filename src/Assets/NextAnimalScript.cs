@@ -338,9 +338,9 @@ public class NextAnimalScript : MonoBehaviour
     }
 
     // returns the camera's new X position based on which question is next
-    private float getNewXPosition(int nextX)
+    private float getNewXPosition(int nextQuestion)
     {
-        switch (nextX)
+        switch (nextQuestion)
         {
             case (int)Letters.b:
                 Debug.Log("Current question updated to B");
