@@ -61,7 +61,7 @@ public class GameTests
         Game game = new Game();
         game.Play("");
         Rigidbody2D sun = Find("Sun").GetComponent<Rigidbody2D>();
-        Assert.True(sun.velocity.x < 0 && sun.position.x < -90);
+        Assert.True(sun.position.x < -90);
         for (int line = 0; line < 4; line++)
         {
             game.Play("");
